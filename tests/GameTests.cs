@@ -18,9 +18,12 @@ public class GameTests
     public void TappingAVariantInTheTypeListPutsItOn()
     {
         scene.Tap("Items/Body_2_0");
-        Assert.Equal(new List<string> { "Body_2_0", "Body_2_1" }, scene.TypeList());
         scene.Tap("Types/Body_2_1");
+        scene.Tap("Items/HairL_2_0_F");
+        Assert.Equal(new List<string> { "HairL_2_0_F", "HairL_2_1_F" }, scene.TypeList());
+        scene.Tap("Types/HairL_2_1_F");
         Assert.Equal("Body_2_1", scene.Model()["spriteBody"]);
+        Assert.Equal("HairL_2_1_B", scene.Model()["spriteHairLB"]);
     }
 
     [Fact]
