@@ -111,7 +111,8 @@ public class Scene
 
     private void Frame()
     {
-        List<MonoBehaviour> active = behaviours.Where(b => Shown(root.transform).Contains(b.gameObject)).ToList();
+        List<GameObject> shown = Shown(root.transform).ToList();
+        List<MonoBehaviour> active = behaviours.Where(b => shown.Contains(b.gameObject)).ToList();
         foreach (MonoBehaviour behaviour in active)
         {
             if (started.Add(behaviour))
