@@ -331,6 +331,7 @@ public class ItemController : MonoBehaviour
                 currentIconTypeAtlas = elementAtlasType.atlasIconTypeHairS;
                 break;
             case "Jacket":
+                isReplace = false;
                 break;
             case "Top":
                 currentSprite = elementSprite.spriteTop;

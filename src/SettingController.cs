@@ -14,7 +14,7 @@ public class SettingController : MonoBehaviour
 
     void Start()
     {
-        audio.volume = PlayerPrefs.GetInt("volume");
+        audio.volume = PlayerPrefs.GetInt("volume", 1);
         panelSetting.SetActive(false);
         panelAbout.SetActive(false);
     }

@@ -129,9 +129,9 @@ namespace UnityEngine
     {
         private const string path = "PlayerPrefs.txt";
 
-        public static int GetInt(string key)
+        public static int GetInt(string key, int defaultValue = 0)
         {
-            return Load().TryGetValue(key, out int value) ? value : 0;
+            return Load().TryGetValue(key, out int value) ? value : defaultValue;
         }
 
         public static void SetInt(string key, int value)

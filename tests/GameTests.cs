@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -12,6 +14,11 @@ public class GameTests
     {
         scene.Tap("Items/Body_1_0");
         Assert.Equal("Body_1_0", scene.Model()["spriteBody"]);
+        GameObject jacket = new GameObject("Jacket_1_0");
+        jacket.transform.parent = scene.Find("Items").transform;
+        jacket.AddComponent<UIButton>().onClick.Add(scene.itemController.itemController);
+        scene.Tap("Items/Jacket_1_0");
+        Assert.Equal(new Dictionary<string, string> { ["spriteBody"] = "Body_1_0" }, scene.Model());
     }
 
     [Fact]
@@ -36,19 +43,22 @@ public class GameTests
     }
 
     [Fact]
-    public void MusicMutesAndUnmutesAndIsBackAfterARestart()
+    public void MusicStartsOnMutesAndUnmutesAndIsBackAfterARestart()
     {
-        float before = scene.settingController.audio.volume;
-        scene.Tap("Setting");
-        scene.Tap("Music");
-        Assert.Equal(1 - before, scene.settingController.audio.volume);
-        Assert.Equal(before == 1 ? "Mute" : "Sound", scene.settingController.music.spriteName);
+        File.Delete("PlayerPrefs.txt");
+        Scene firstRun = new Scene();
+        Assert.Equal(1, firstRun.settingController.audio.volume);
+        Assert.Equal("Sound", firstRun.settingController.music.spriteName);
+        firstRun.Tap("Setting");
+        firstRun.Tap("Music");
+        Assert.Equal(0, firstRun.settingController.audio.volume);
+        Assert.Equal("Mute", firstRun.settingController.music.spriteName);
         Scene restarted = new Scene();
-        Assert.Equal(1 - before, restarted.settingController.audio.volume);
+        Assert.Equal(0, restarted.settingController.audio.volume);
         restarted.Tap("Setting");
         restarted.Tap("Music");
-        Assert.Equal(before, restarted.settingController.audio.volume);
-        Assert.Equal(before == 1 ? "Sound" : "Mute", restarted.settingController.music.spriteName);
+        Assert.Equal(1, restarted.settingController.audio.volume);
+        Assert.Equal("Sound", restarted.settingController.music.spriteName);
     }
 
     [Fact]
