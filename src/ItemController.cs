@@ -206,7 +206,7 @@ public class ItemController : MonoBehaviour
         }
         audio.PlayOneShot(select);
         isReplace = true;
-        splitNameItem = GameController.gameObjectName.ToString().Split('_');
+        splitNameItem = GameController.gameObjectName.Split('_');
         switch (splitNameItem[0])
         {
             case "Body":
@@ -740,9 +740,9 @@ public class ItemController : MonoBehaviour
 
     private void CheckReplace(UISprite sprite)
     {
-        if (!sprite.spriteName.ToString().Equals(string.Empty) && sprite.gameObject.activeSelf)
+        if (!sprite.spriteName.Equals(string.Empty) && sprite.gameObject.activeSelf)
         {
-            splitNameSprite = sprite.spriteName.ToString().Split('_');
+            splitNameSprite = sprite.spriteName.Split('_');
 
             if ((splitNameSprite[0] + "_" + splitNameSprite[1]).Equals(splitNameItem[0] + "_" + splitNameItem[1]))
             {
@@ -805,7 +805,7 @@ public class ItemController : MonoBehaviour
             return;
         }
         audio.PlayOneShot(select);
-        splitNameItem = GameController.gameObjectName.ToString().Split('_');
+        splitNameItem = GameController.gameObjectName.Split('_');
         if (splitNameItem.Length > 3)
         {
             currentSprite.spriteName = splitNameItem[0] + "_" + splitNameItem[1] + "_" + splitNameItem[2] + "_F";
@@ -813,7 +813,7 @@ public class ItemController : MonoBehaviour
         }
         else
         {
-            currentSprite.spriteName = GameController.gameObjectName.ToString();
+            currentSprite.spriteName = GameController.gameObjectName;
         }
     }
 }
