@@ -158,7 +158,7 @@ public class Scene
         return go;
     }
 
-    private static GameObject Button(string name, GameObject parent, EventDelegate onClick)
+    public static GameObject Button(string name, GameObject parent, EventDelegate onClick)
     {
         GameObject go = Child(name, parent);
         go.AddComponent<UISprite>();

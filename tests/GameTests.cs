@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -14,9 +13,7 @@ public class GameTests
     {
         scene.Tap("Items/Body_1_0");
         Assert.Equal("Body_1_0", scene.Model()["spriteBody"]);
-        GameObject jacket = new GameObject("Jacket_1_0");
-        jacket.transform.parent = scene.Find("Items").transform;
-        jacket.AddComponent<UIButton>().onClick.Add(scene.itemController.itemController);
+        Scene.Button("Jacket_1_0", scene.Find("Items"), scene.itemController.itemController);
         scene.Tap("Items/Jacket_1_0");
         Assert.Equal(new Dictionary<string, string> { ["spriteBody"] = "Body_1_0" }, scene.Model());
     }
